@@ -219,6 +219,7 @@ public class touchtoplay1 : UnityEngine.MonoBehaviour
 		this.levelnoGuiText.text = "Level # " + this.LevelNo;
 		ballrotation.is_touch_on_screen = false;
 		touchtoplay1.currentLevel = this.LevelNo;
+		global::touchtoplay.currentLevel = this.LevelNo;
 	}
 
 	public virtual void OnMouseUp()

@@ -8,7 +8,7 @@ public class gameover : MonoBehaviour
 	private bool is_game_over_sound_play;
 	private int levelno;
 
-	public void Star()
+	public void Start()
 	{
 		is_game_over_sound_play = false; 
 	}

@@ -4,6 +4,7 @@ using System.Collections;
 public class internetconnection : MonoBehaviour {
 	
 	private bool  thereIsConnection;
+	public string address = "74.125.79.99";
 
 	// Use this for initialization
 	void Start () {
@@ -12,7 +13,7 @@ public class internetconnection : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		TestConnection();
+		StartCoroutine(TestConnection());
 	}
 	
 	/// <summary>
@@ -21,7 +22,7 @@ public class internetconnection : MonoBehaviour {
 	IEnumerator TestConnection() {
 		float pingTime = 0;
 		float maxPingTime = 2;
-		Ping ping = new Ping("74.125.79.99");
+		Ping ping = new Ping(address);
 		pingTime = 0;
 		while( !ping.isDone) {
 			pingTime += Time.deltaTime;
