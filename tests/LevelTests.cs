@@ -167,7 +167,7 @@ public class LevelTests : GameTest {
 		Frames(1);
 		ball.position = hazard.transform.position;
 		Run("wait 1.9");
-		Assert.Equal(1, hazard.audio.played.Count);
+		Assert.Single(hazard.audio.played);
 		Assert.Equal(shown + 1, ads.interstitialsShown);
 		Assert.Same(hazard, GameObject.Find("hazard"));
 
