@@ -116,8 +116,9 @@ public static class Scenes {
 	/// </summary>
 	static void Level (int number) {
 		AudioClip click = new AudioClip("click");
-		GameObject view = Body("camera", new Vector3(0, 20, 0), new Vector3(0, 0, 0), false);
+		GameObject view = new GameObject("camera");
 		view.tag = "MainCamera";
+		view.transform.position = new Vector3(0, 20, 0);
 		view.transform.eulerAngles = new Vector3(90, 0, 0);
 		view.AddComponent<Camera>();
 
@@ -180,17 +181,15 @@ public static class Scenes {
 	}
 
 	/// <summary>
-	/// An object with a sound source and, unless its size is zero, a box collider.
+	/// An object with a sound source and a box collider.
 	/// </summary>
 	static GameObject Body (string name, Vector3 position, Vector3 size, bool isTrigger) {
 		GameObject body = new GameObject(name);
 		body.transform.position = position;
 		body.AddComponent<AudioSource>();
-		if (size.magnitude > 0) {
-			Collider box = body.AddComponent<Collider>();
-			box.size = size;
-			box.isTrigger = isTrigger;
-		}
+		Collider box = body.AddComponent<Collider>();
+		box.size = size;
+		box.isTrigger = isTrigger;
 		return body;
 	}
 
