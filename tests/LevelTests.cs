@@ -53,6 +53,10 @@ public class LevelTests : GameTest {
 
 		Run("back");
 		Assert.Equal("mainmenu", Application.loadedLevelName);
+
+		Load("levelnos_21");
+		Run("touch 10 10", "wait 0.1");
+		Assert.Equal(0, GameObject.Find("board").transform.eulerAngles.y);
 	}
 
 	[Fact]

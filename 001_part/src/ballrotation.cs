@@ -90,6 +90,12 @@ public class ballrotation : MonoBehaviour {
             else if (x > boundary_x_max) {
 				x = boundary_x_max;
             }
+			if (y < boundary_y_min) {
+				y = boundary_y_min;
+			}
+			else if (y > boundary_y_max) {
+				y = boundary_y_max;
+			}
             
 			
 			// The board's yaw depends on the level range. The angles are set absolutely each frame
@@ -98,7 +104,7 @@ public class ballrotation : MonoBehaviour {
 				transform.eulerAngles = new Vector3 (-x, 0, -y);
 			else if(touchtoplay.currentLevel>13 && touchtoplay.currentLevel<=20)
 				transform.eulerAngles = new Vector3 (-x, 180, -y);
-			else if(touchtoplay.currentLevel>21 && touchtoplay.currentLevel<=30)
+			else if(touchtoplay.currentLevel>20 && touchtoplay.currentLevel<=30)
 				transform.eulerAngles = new Vector3 (-x, 0, -y);
 			else
 				transform.eulerAngles = new Vector3 (x,180,y);
@@ -121,7 +127,7 @@ public class ballrotation : MonoBehaviour {
 						transform.eulerAngles = new Vector3 (hit.point.z / 6, 0, - hit.point.x / 4);
 					else if(touchtoplay.currentLevel>13 && touchtoplay.currentLevel<=20)
 						transform.eulerAngles = new Vector3 (- hit.point.z / 6, 180, hit.point.x / 4);
-					else if(touchtoplay.currentLevel>21 && touchtoplay.currentLevel<=30)
+					else if(touchtoplay.currentLevel>20 && touchtoplay.currentLevel<=30)
 						transform.eulerAngles = new Vector3 (hit.point.z / 6, 0, - hit.point.x / 4);
 					else
 						transform.eulerAngles = new Vector3 ( - hit.point.z / 6, 180, hit.point.x / 4);

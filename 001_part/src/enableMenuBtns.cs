@@ -167,7 +167,7 @@ public class lockandunlocklevels : UnityEngine.MonoBehaviour
 
 	public virtual void OnMouseEnter()
 	{
-		if (UnityEngine.PlayerPrefs.GetInt("Speaker") == 1)
+		if (UnityEngine.PlayerPrefs.GetInt("Speaker") == 1 && !this.IsMobile())
 		{
 			this.audio.PlayOneShot(this.click_BtnSound);
 		}
@@ -311,7 +311,7 @@ public class menubtns : UnityEngine.MonoBehaviour
 
 	public virtual void OnMouseEnter()
 	{
-		if (UnityEngine.PlayerPrefs.GetInt("Speaker") == 1)
+		if (UnityEngine.PlayerPrefs.GetInt("Speaker") == 1 && !this.IsMobile())
 		{
 			UnityEngine.Debug.Log("sound play");
 			this.audio.PlayOneShot(this.click_BtnSound);
@@ -521,13 +521,11 @@ public class LevelButton : UnityEngine.MonoBehaviour
 	public virtual void touchup()
 	{
 		UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("levelsno", this.levelsno + lockandunlocklevels.left_and_right_no), "  unlock_levels   "), this.unlock_levels));
-		// levelsno is changed in place before the load. Example: slot 4 on page 2 loads
-		// "levelnos_24". The object is expected to be unloaded with the scene. If it survived, the
-		// page offset would be added again on the next tap.
+		// levelsno stays the slot number, as touchexit adds the page offset after this. Example:
+		// slot 4 on page 2 loads "levelnos_24".
 		if (this.levelsno + lockandunlocklevels.left_and_right_no <= this.unlock_levels)
 		{
-			this.levelsno += lockandunlocklevels.left_and_right_no;
-			UnityEngine.Application.LoadLevel(Boo.Lang.Runtime.RuntimeServices.op_Addition("levelnos_", this.levelsno));
+			UnityEngine.Application.LoadLevel(Boo.Lang.Runtime.RuntimeServices.op_Addition("levelnos_", this.levelsno + lockandunlocklevels.left_and_right_no));
 			this.loading_guitexture.active = true;
 		}
 	}
