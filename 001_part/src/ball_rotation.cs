@@ -62,11 +62,11 @@ public class speaker : UnityEngine.MonoBehaviour
 		}
 		if (UnityEngine.PlayerPrefs.GetInt("Speaker") == 1)
 		{
-			this.guitexture.texture = (UnityEngine.Texture)this.level_tex2d[0];
+			this.guitexture.texture = this.level_tex2d[0];
 		}
 		else
 		{
-			this.guitexture.texture = (UnityEngine.Texture)this.level_tex2d[1];
+			this.guitexture.texture = this.level_tex2d[1];
 		}
 	}
 
@@ -80,12 +80,12 @@ public class speaker : UnityEngine.MonoBehaviour
 				{
 					if (UnityEngine.PlayerPrefs.GetInt("Speaker") == 1)
 					{
-						this.guitexture.texture = (UnityEngine.Texture)this.level_tex2d[1];
+						this.guitexture.texture = this.level_tex2d[1];
 						UnityEngine.PlayerPrefs.SetInt("Speaker", 0);
 					}
 					else
 					{
-						this.guitexture.texture = (UnityEngine.Texture)this.level_tex2d[0];
+						this.guitexture.texture = this.level_tex2d[0];
 						UnityEngine.PlayerPrefs.SetInt("Speaker", 1);
 						// The click plays only when sound is turned on, so switching it off stays
 						// silent.
@@ -110,12 +110,12 @@ public class speaker : UnityEngine.MonoBehaviour
 		{
 			if (UnityEngine.PlayerPrefs.GetInt("Speaker") == 1)
 			{
-				this.guitexture.texture = (UnityEngine.Texture)this.level_tex2d[1];
+				this.guitexture.texture = this.level_tex2d[1];
 				UnityEngine.PlayerPrefs.SetInt("Speaker", 0);
 			}
 			else
 			{
-				this.guitexture.texture = (UnityEngine.Texture)this.level_tex2d[0];
+				this.guitexture.texture = this.level_tex2d[0];
 				UnityEngine.PlayerPrefs.SetInt("Speaker", 1);
 				this.audio.PlayOneShot(this.click_BtnSound);
 			}

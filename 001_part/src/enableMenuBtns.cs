@@ -83,14 +83,14 @@ public class lockandunlocklevels : UnityEngine.MonoBehaviour
 		{
 			if (this.i < lockandunlocklevels.unlock_levels)
 			{
-				this.levels_guitexture[this.i].texture = (UnityEngine.Texture)this.levels_normal[this.i];
+				this.levels_guitexture[this.i].texture = this.levels_normal[this.i];
 				// The star count stored under "stars"+index chooses the star texture. An unset key
 				// reads as 0, so star_texture2d[0] must be the no-stars image, and the array must
 				// cover every stored count.
-				this.star_guitexture[this.i].texture = (UnityEngine.Texture)this.star_texture2d[UnityEngine.PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("stars", this.i))];
+				this.star_guitexture[this.i].texture = this.star_texture2d[UnityEngine.PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("stars", this.i))];
 				continue;
 			}
-			this.levels_guitexture[this.i].texture = (UnityEngine.Texture)this.lock_normal;
+			this.levels_guitexture[this.i].texture = this.lock_normal;
 			this.star_guitexture[this.i].active = false;
 		}
 	}
@@ -110,7 +110,7 @@ public class lockandunlocklevels : UnityEngine.MonoBehaviour
 							this.audio.PlayOneShot(this.click_BtnSound);
 						}
 						lockandunlocklevels.is_arrow_btn_pressed = true;
-						this.leftArrow_guitexture.texture = (UnityEngine.Texture)this.leftArrow_tex2d[1];
+						this.leftArrow_guitexture.texture = this.leftArrow_tex2d[1];
 					}
 					else if (this.rightArrow_guitexture.HitTest(touch.position))
 					{
@@ -119,7 +119,7 @@ public class lockandunlocklevels : UnityEngine.MonoBehaviour
 							this.audio.PlayOneShot(this.click_BtnSound);
 						}
 						lockandunlocklevels.is_arrow_btn_pressed = true;
-						this.rightArrow_guitexture.texture = (UnityEngine.Texture)this.rightArrow_tex2d[1];
+						this.rightArrow_guitexture.texture = this.rightArrow_tex2d[1];
 					}
 				}
 				if (touch.phase == UnityEngine.TouchPhase.Ended)
@@ -139,8 +139,8 @@ public class lockandunlocklevels : UnityEngine.MonoBehaviour
 					}
 					// Any touch that ends restores both arrows to their normal image, even when it
 					// ends away from the buttons. This clears the pressed look.
-					this.leftArrow_guitexture.texture = (UnityEngine.Texture)this.leftArrow_tex2d[0];
-					this.rightArrow_guitexture.texture = (UnityEngine.Texture)this.rightArrow_tex2d[0];
+					this.leftArrow_guitexture.texture = this.leftArrow_tex2d[0];
+					this.rightArrow_guitexture.texture = this.rightArrow_tex2d[0];
 				}
 			}
 		}
@@ -175,11 +175,11 @@ public class lockandunlocklevels : UnityEngine.MonoBehaviour
 		{
 			if (this.btn_type == "left")
 			{
-				this.leftArrow_guitexture.texture = (UnityEngine.Texture)this.leftArrow_tex2d[1];
+				this.leftArrow_guitexture.texture = this.leftArrow_tex2d[1];
 			}
 			else if (this.btn_type == "right")
 			{
-				this.rightArrow_guitexture.texture = (UnityEngine.Texture)this.rightArrow_tex2d[1];
+				this.rightArrow_guitexture.texture = this.rightArrow_tex2d[1];
 			}
 		}
 	}
@@ -190,11 +190,11 @@ public class lockandunlocklevels : UnityEngine.MonoBehaviour
 		{
 			if (this.btn_type == "left")
 			{
-				this.leftArrow_guitexture.texture = (UnityEngine.Texture)this.leftArrow_tex2d[0];
+				this.leftArrow_guitexture.texture = this.leftArrow_tex2d[0];
 			}
 			else if (this.btn_type == "right")
 			{
-				this.rightArrow_guitexture.texture = (UnityEngine.Texture)this.rightArrow_tex2d[0];
+				this.rightArrow_guitexture.texture = this.rightArrow_tex2d[0];
 			}
 		}
 	}
@@ -217,12 +217,12 @@ public class lockandunlocklevels : UnityEngine.MonoBehaviour
 			// locked on one page must show again on another page where it is unlocked.
 			if (this.i + lockandunlocklevels.left_and_right_no < lockandunlocklevels.unlock_levels)
 			{
-				this.levels_guitexture[this.i].texture = (UnityEngine.Texture)this.levels_normal[this.i + lockandunlocklevels.left_and_right_no];
-				this.star_guitexture[this.i].texture = (UnityEngine.Texture)this.star_texture2d[UnityEngine.PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("stars", this.i + lockandunlocklevels.left_and_right_no))];
+				this.levels_guitexture[this.i].texture = this.levels_normal[this.i + lockandunlocklevels.left_and_right_no];
+				this.star_guitexture[this.i].texture = this.star_texture2d[UnityEngine.PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("stars", this.i + lockandunlocklevels.left_and_right_no))];
 				this.star_guitexture[this.i].active = true;
 				continue;
 			}
-			this.levels_guitexture[this.i].texture = (UnityEngine.Texture)this.lock_normal;
+			this.levels_guitexture[this.i].texture = this.lock_normal;
 			this.star_guitexture[this.i].active = false;
 		}
 	}
@@ -242,12 +242,12 @@ public class lockandunlocklevels : UnityEngine.MonoBehaviour
 		{
 			if (this.i + lockandunlocklevels.left_and_right_no < lockandunlocklevels.unlock_levels)
 			{
-				this.levels_guitexture[this.i].texture = (UnityEngine.Texture)this.levels_normal[this.i + lockandunlocklevels.left_and_right_no];
-				this.star_guitexture[this.i].texture = (UnityEngine.Texture)this.star_texture2d[UnityEngine.PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("stars", this.i + lockandunlocklevels.left_and_right_no))];
+				this.levels_guitexture[this.i].texture = this.levels_normal[this.i + lockandunlocklevels.left_and_right_no];
+				this.star_guitexture[this.i].texture = this.star_texture2d[UnityEngine.PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("stars", this.i + lockandunlocklevels.left_and_right_no))];
 				this.star_guitexture[this.i].active = true;
 				continue;
 			}
-			this.levels_guitexture[this.i].texture = (UnityEngine.Texture)this.lock_normal;
+			this.levels_guitexture[this.i].texture = this.lock_normal;
 			this.star_guitexture[this.i].active = false;
 		}
 	}
@@ -284,7 +284,7 @@ public class menubtns : UnityEngine.MonoBehaviour
 			{
 				if (touch.phase == UnityEngine.TouchPhase.Began && this.level_guitexture.HitTest(touch.position))
 				{
-					this.level_guitexture.texture = (UnityEngine.Texture)this.level_tex2d[1];
+					this.level_guitexture.texture = this.level_tex2d[1];
 					if (UnityEngine.PlayerPrefs.GetInt("Speaker") == 1)
 					{
 						this.audio.PlayOneShot(this.click_BtnSound);
@@ -303,7 +303,7 @@ public class menubtns : UnityEngine.MonoBehaviour
 							UnityEngine.Application.OpenURL("https://play.google.com/store/apps/developer?id=Example+Studio");
 						}
 					}
-					this.level_guitexture.texture = (UnityEngine.Texture)this.level_tex2d[0];
+					this.level_guitexture.texture = this.level_tex2d[0];
 				}
 			}
 		}
@@ -318,7 +318,7 @@ public class menubtns : UnityEngine.MonoBehaviour
 		}
 		if (!this.IsMobile())
 		{
-			this.level_guitexture.texture = (UnityEngine.Texture)this.level_tex2d[1];
+			this.level_guitexture.texture = this.level_tex2d[1];
 		}
 	}
 
@@ -326,7 +326,7 @@ public class menubtns : UnityEngine.MonoBehaviour
 	{
 		if (!this.IsMobile())
 		{
-			this.level_guitexture.texture = (UnityEngine.Texture)this.level_tex2d[0];
+			this.level_guitexture.texture = this.level_tex2d[0];
 		}
 	}
 
@@ -442,37 +442,37 @@ public class LevelButton : UnityEngine.MonoBehaviour
 		{
 			if (lockandunlocklevels.left_and_right_no == 0)
 			{
-				this.level_guitexture.texture = (UnityEngine.Texture)this.level_tex2d[0];
+				this.level_guitexture.texture = this.level_tex2d[0];
 			}
 			else
 			{
 				if (lockandunlocklevels.left_and_right_no == 10)
 				{
-					this.level_guitexture.texture = (UnityEngine.Texture)this.level_tex2d[2];
+					this.level_guitexture.texture = this.level_tex2d[2];
 				}
 				else
 				{
 					if (lockandunlocklevels.left_and_right_no == 20)
 					{
-						this.level_guitexture.texture = (UnityEngine.Texture)this.level_tex2d[4];
+						this.level_guitexture.texture = this.level_tex2d[4];
 					}
 					else
 					{
 						if (lockandunlocklevels.left_and_right_no == 30)
 						{
-							this.level_guitexture.texture = (UnityEngine.Texture)this.level_tex2d[6];
+							this.level_guitexture.texture = this.level_tex2d[6];
 						}
 					}
 				}
 			}
 			// The star key is zero-based, so it subtracts 1. Example: slot 3 on page 1 is level 13
 			// and reads "stars12".
-			this.star_guitexture.texture = (UnityEngine.Texture)this.star_texture2d_normal[UnityEngine.PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("stars", this.levelsno + lockandunlocklevels.left_and_right_no - 1))];
+			this.star_guitexture.texture = this.star_texture2d_normal[UnityEngine.PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("stars", this.levelsno + lockandunlocklevels.left_and_right_no - 1))];
 		}
 		else
 		{
 			this.star_guitexture.active = false;
-			this.level_guitexture.texture = (UnityEngine.Texture)this.lock_tex2d[0];
+			this.level_guitexture.texture = this.lock_tex2d[0];
 		}
 	}
 
@@ -486,35 +486,35 @@ public class LevelButton : UnityEngine.MonoBehaviour
 		{
 			if (lockandunlocklevels.left_and_right_no == 0)
 			{
-				this.level_guitexture.texture = (UnityEngine.Texture)this.level_tex2d[1];
+				this.level_guitexture.texture = this.level_tex2d[1];
 			}
 			else
 			{
 				if (lockandunlocklevels.left_and_right_no == 10)
 				{
-					this.level_guitexture.texture = (UnityEngine.Texture)this.level_tex2d[3];
+					this.level_guitexture.texture = this.level_tex2d[3];
 				}
 				else
 				{
 					if (lockandunlocklevels.left_and_right_no == 20)
 					{
-						this.level_guitexture.texture = (UnityEngine.Texture)this.level_tex2d[5];
+						this.level_guitexture.texture = this.level_tex2d[5];
 					}
 					else
 					{
 						if (lockandunlocklevels.left_and_right_no == 30)
 						{
-							this.level_guitexture.texture = (UnityEngine.Texture)this.level_tex2d[7];
+							this.level_guitexture.texture = this.level_tex2d[7];
 						}
 					}
 				}
 			}
-			this.star_guitexture.texture = (UnityEngine.Texture)this.star_texture2d_selector[UnityEngine.PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("stars", this.levelsno + lockandunlocklevels.left_and_right_no - 1))];
+			this.star_guitexture.texture = this.star_texture2d_selector[UnityEngine.PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("stars", this.levelsno + lockandunlocklevels.left_and_right_no - 1))];
 		}
 		else
 		{
 			this.star_guitexture.active = false;
-			this.level_guitexture.texture = (UnityEngine.Texture)this.lock_tex2d[1];
+			this.level_guitexture.texture = this.lock_tex2d[1];
 		}
 	}
 
