@@ -124,7 +124,7 @@ public class speaker : UnityEngine.MonoBehaviour
 
 	public virtual bool IsMobile()
 	{
-		return (UnityEngine.Application.platform == UnityEngine.RuntimePlatform.Android ? 1 : 0) != 0;
+		return UnityEngine.Application.platform == UnityEngine.RuntimePlatform.Android;
 	}
 }
 /// <summary>
@@ -185,7 +185,7 @@ public class touchtoplay : UnityEngine.MonoBehaviour
 
 	public virtual bool IsMobile()
 	{
-		return (UnityEngine.Application.platform == UnityEngine.RuntimePlatform.Android ? 1 : 0) != 0;
+		return UnityEngine.Application.platform == UnityEngine.RuntimePlatform.Android;
 	}
 }
 /// <summary>

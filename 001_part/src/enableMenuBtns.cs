@@ -254,7 +254,7 @@ public class lockandunlocklevels : UnityEngine.MonoBehaviour
 
 	public virtual bool IsMobile()
 	{
-		return (UnityEngine.Application.platform == UnityEngine.RuntimePlatform.Android ? 1 : 0) != 0;
+		return UnityEngine.Application.platform == UnityEngine.RuntimePlatform.Android;
 	}
 }
 /// <summary>
@@ -347,7 +347,7 @@ public class menubtns : UnityEngine.MonoBehaviour
 
 	public virtual bool IsMobile()
 	{
-		return (UnityEngine.Application.platform == UnityEngine.RuntimePlatform.Android ? 1 : 0) != 0;
+		return UnityEngine.Application.platform == UnityEngine.RuntimePlatform.Android;
 	}
 }
 /// <summary>
@@ -532,6 +532,6 @@ public class LevelButton : UnityEngine.MonoBehaviour
 
 	public virtual bool IsMobile()
 	{
-		return (UnityEngine.Application.platform == UnityEngine.RuntimePlatform.Android ? 1 : 0) != 0;
+		return UnityEngine.Application.platform == UnityEngine.RuntimePlatform.Android;
 	}
 }
