@@ -87,7 +87,7 @@ public class lockandunlocklevels : UnityEngine.MonoBehaviour
 				// The star count stored under "stars"+index chooses the star texture. An unset key
 				// reads as 0, so star_texture2d[0] must be the no-stars image, and the array must
 				// cover every stored count.
-				this.star_guitexture[this.i].texture = this.star_texture2d[UnityEngine.PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("stars", this.i))];
+				this.star_guitexture[this.i].texture = this.star_texture2d[UnityEngine.PlayerPrefs.GetInt("stars" + this.i)];
 				continue;
 			}
 			this.levels_guitexture[this.i].texture = this.lock_normal;
@@ -218,7 +218,7 @@ public class lockandunlocklevels : UnityEngine.MonoBehaviour
 			if (this.i + lockandunlocklevels.left_and_right_no < lockandunlocklevels.unlock_levels)
 			{
 				this.levels_guitexture[this.i].texture = this.levels_normal[this.i + lockandunlocklevels.left_and_right_no];
-				this.star_guitexture[this.i].texture = this.star_texture2d[UnityEngine.PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("stars", this.i + lockandunlocklevels.left_and_right_no))];
+				this.star_guitexture[this.i].texture = this.star_texture2d[UnityEngine.PlayerPrefs.GetInt("stars" + (this.i + lockandunlocklevels.left_and_right_no))];
 				this.star_guitexture[this.i].active = true;
 				continue;
 			}
@@ -243,7 +243,7 @@ public class lockandunlocklevels : UnityEngine.MonoBehaviour
 			if (this.i + lockandunlocklevels.left_and_right_no < lockandunlocklevels.unlock_levels)
 			{
 				this.levels_guitexture[this.i].texture = this.levels_normal[this.i + lockandunlocklevels.left_and_right_no];
-				this.star_guitexture[this.i].texture = this.star_texture2d[UnityEngine.PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("stars", this.i + lockandunlocklevels.left_and_right_no))];
+				this.star_guitexture[this.i].texture = this.star_texture2d[UnityEngine.PlayerPrefs.GetInt("stars" + (this.i + lockandunlocklevels.left_and_right_no))];
 				this.star_guitexture[this.i].active = true;
 				continue;
 			}
@@ -467,7 +467,7 @@ public class LevelButton : UnityEngine.MonoBehaviour
 			}
 			// The star key is zero-based, so it subtracts 1. Example: slot 3 on page 1 is level 13
 			// and reads "stars12".
-			this.star_guitexture.texture = this.star_texture2d_normal[UnityEngine.PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("stars", this.levelsno + lockandunlocklevels.left_and_right_no - 1))];
+			this.star_guitexture.texture = this.star_texture2d_normal[UnityEngine.PlayerPrefs.GetInt("stars" + (this.levelsno + lockandunlocklevels.left_and_right_no - 1))];
 		}
 		else
 		{
@@ -509,7 +509,7 @@ public class LevelButton : UnityEngine.MonoBehaviour
 					}
 				}
 			}
-			this.star_guitexture.texture = this.star_texture2d_selector[UnityEngine.PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("stars", this.levelsno + lockandunlocklevels.left_and_right_no - 1))];
+			this.star_guitexture.texture = this.star_texture2d_selector[UnityEngine.PlayerPrefs.GetInt("stars" + (this.levelsno + lockandunlocklevels.left_and_right_no - 1))];
 		}
 		else
 		{
@@ -520,12 +520,12 @@ public class LevelButton : UnityEngine.MonoBehaviour
 
 	public virtual void touchup()
 	{
-		UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("levelsno", this.levelsno + lockandunlocklevels.left_and_right_no), "  unlock_levels   "), this.unlock_levels));
+		UnityEngine.Debug.Log("levelsno" + (this.levelsno + lockandunlocklevels.left_and_right_no) + "  unlock_levels   " + this.unlock_levels);
 		// levelsno stays the slot number, as touchexit adds the page offset after this. Example:
 		// slot 4 on page 2 loads "levelnos_24".
 		if (this.levelsno + lockandunlocklevels.left_and_right_no <= this.unlock_levels)
 		{
-			UnityEngine.Application.LoadLevel(Boo.Lang.Runtime.RuntimeServices.op_Addition("levelnos_", this.levelsno + lockandunlocklevels.left_and_right_no));
+			UnityEngine.Application.LoadLevel("levelnos_" + (this.levelsno + lockandunlocklevels.left_and_right_no));
 			this.loading_guitexture.active = true;
 		}
 	}
