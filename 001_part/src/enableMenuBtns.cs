@@ -36,8 +36,8 @@ public class lockandunlocklevels : UnityEngine.MonoBehaviour
 	public static int unlock_levels;
 
 	/// <summary>
-	/// Index of the first level on the current page, always temp*10: 0, 10, 20 or 30. LevelButton
-	/// reads it to turn a slot number into a real level number.
+	/// Index of the first level on the current page, always current_page*10: 0, 10, 20 or 30.
+	/// LevelButton reads it to turn a slot number into a real level number.
 	/// </summary>
 	[System.NonSerialized]
 	public static int left_and_right_no;
@@ -62,7 +62,7 @@ public class lockandunlocklevels : UnityEngine.MonoBehaviour
 	/// selectshower_texture2d_normal, so that array needs at least 4 entries.
 	/// </summary>
 	[System.NonSerialized]
-	public static int temp;
+	public static int current_page;
 
 	public lockandunlocklevels()
 	{
@@ -76,7 +76,7 @@ public class lockandunlocklevels : UnityEngine.MonoBehaviour
 	{
 		lockandunlocklevels.left_and_right_no = 0;
 		lockandunlocklevels.is_arrow_btn_pressed = false;
-		lockandunlocklevels.temp = 0;
+		lockandunlocklevels.current_page = 0;
 		lockandunlocklevels.unlock_levels = UnityEngine.PlayerPrefs.GetInt("unlock_levels");
 		this.i = 0;
 		for (; this.i < 10; this.i++)
@@ -201,15 +201,15 @@ public class lockandunlocklevels : UnityEngine.MonoBehaviour
 
 	public virtual void leftarrow()
 	{
-		lockandunlocklevels.temp--;
-		if (lockandunlocklevels.temp <= 0)
+		lockandunlocklevels.current_page--;
+		if (lockandunlocklevels.current_page <= 0)
 		{
-			lockandunlocklevels.temp = 0;
+			lockandunlocklevels.current_page = 0;
 		}
-		UnityEngine.Debug.Log("left = " + lockandunlocklevels.temp);
-		// Example: temp 2 gives first level 20, so slots 0-9 show levels 20-29.
-		lockandunlocklevels.left_and_right_no = lockandunlocklevels.temp * 10;
-		this.selectshower_guitexture.texture = this.selectshower_texture2d_normal[lockandunlocklevels.temp];
+		UnityEngine.Debug.Log("left = " + lockandunlocklevels.current_page);
+		// Example: current_page 2 gives first level 20, so slots 0-9 show levels 20-29.
+		lockandunlocklevels.left_and_right_no = lockandunlocklevels.current_page * 10;
+		this.selectshower_guitexture.texture = this.selectshower_texture2d_normal[lockandunlocklevels.current_page];
 		this.i = 0;
 		for (; this.i < 10; this.i++)
 		{
@@ -229,14 +229,14 @@ public class lockandunlocklevels : UnityEngine.MonoBehaviour
 
 	public virtual void rightarrow()
 	{
-		lockandunlocklevels.temp++;
-		if (lockandunlocklevels.temp >= 3)
+		lockandunlocklevels.current_page++;
+		if (lockandunlocklevels.current_page >= 3)
 		{
-			lockandunlocklevels.temp = 3;
+			lockandunlocklevels.current_page = 3;
 		}
-		UnityEngine.Debug.Log("right = " + lockandunlocklevels.temp);
-		lockandunlocklevels.left_and_right_no = lockandunlocklevels.temp * 10;
-		this.selectshower_guitexture.texture = this.selectshower_texture2d_normal[lockandunlocklevels.temp];
+		UnityEngine.Debug.Log("right = " + lockandunlocklevels.current_page);
+		lockandunlocklevels.left_and_right_no = lockandunlocklevels.current_page * 10;
+		this.selectshower_guitexture.texture = this.selectshower_texture2d_normal[lockandunlocklevels.current_page];
 		this.i = 0;
 		for (; this.i < 10; this.i++)
 		{
