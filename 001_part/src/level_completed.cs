@@ -99,18 +99,18 @@ public class level_completed : MonoBehaviour
    public void  OnMouseUp (){
         if(IsMobile()==false)
         {
-            if(btn_type.ToString()=="back")
+            if(btn_type=="back")
             {
                 Application.LoadLevel("select level");
             }
-            else if(btn_type.ToString()=="replay")
+            else if(btn_type=="replay")
             {
                 replay_guitexture.texture = replay_tex2d[0];
                 Debug.Log("current level   =  "+touchtoplay.currentLevel); 
                 levelno = touchtoplay.currentLevel;
                 Application.LoadLevel("levelnos_"+levelno);
             }
-            else if(btn_type.ToString()=="next")
+            else if(btn_type=="next")
             {
                 next_guitexture.texture = next_tex2d[0];
                 Debug.Log("next level   =  "+ (touchtoplay.currentLevel + 1));
@@ -127,19 +127,19 @@ public class level_completed : MonoBehaviour
       public void  OnMouseEnter (){
           if(IsMobile()==false)
           {
-              if(btn_type.ToString()=="back")
+              if(btn_type=="back")
               { 
 					if(PlayerPrefs.GetInt("Speaker")==1)
 						audio.PlayOneShot(click_BtnSound);  
 						back_guitexture.texture = back_tex2d[1];
               }
-              else if(btn_type.ToString()=="replay")
+              else if(btn_type=="replay")
               {
 					if(PlayerPrefs.GetInt("Speaker")==1)
 						audio.PlayOneShot(click_BtnSound);  
 						replay_guitexture.texture = replay_tex2d[1];
               }
-              else if(btn_type.ToString()=="next")
+              else if(btn_type=="next")
               {
 					if(PlayerPrefs.GetInt("Speaker")==1)
 						audio.PlayOneShot(click_BtnSound);  
@@ -152,15 +152,15 @@ public class level_completed : MonoBehaviour
     public void  OnMouseExit (){
         if(IsMobile()==false)
        	{
-             if(btn_type.ToString()=="back")
+             if(btn_type=="back")
              {
                  back_guitexture.texture = back_tex2d[0];
              }
-             else if(btn_type.ToString()=="replay")
+             else if(btn_type=="replay")
              {
                  replay_guitexture.texture = replay_tex2d[0];
              }
-             else if(btn_type.ToString()=="next")
+             else if(btn_type=="next")
              {
                  next_guitexture.texture = next_tex2d[0];
              }
